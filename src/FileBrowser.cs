@@ -29,9 +29,9 @@ public class FileBrowser
     private float _maxWidth; 
 	
     // Init FileBrowser
-    public FileBrowser(Rect position, string name)
+    public FileBrowser(Rect position, string name, GUISkin skin)
     {
-        this._skin = null;
+        this._skin = skin;
 		
         this._name = name;
         this._path = Application.persistentDataPath;

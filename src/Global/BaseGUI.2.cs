@@ -2,11 +2,8 @@ using UnityEngine;
 
 namespace Global 
 {
-	public abstract class BaseGUI : MonoBehaviour 
+	public abstract partial class BaseGUI : MonoBehaviour 
 	{
-		protected Context ctx;
-		protected abstract void languageChanged();
-		
 		[HideInInspector]
 		public string currentLanguage;
 		
@@ -15,17 +12,5 @@ namespace Global
 		protected int borderDistance = 16;
 		protected int guiScreenWidth;
 		protected int guiScreenHeight;
-		
-		protected virtual void Start () 
-		{
-			// Get Context
-			GameObject gameObject = GameObject.Find("GameController");
-			ctx = gameObject.GetComponent<Context>();
-		}
-		
-		protected virtual void OnGUI()
-		{
-			
-		}
 	}
 }

@@ -7,7 +7,7 @@ using UnityEngine;
 
 namespace Global
 {
-	public abstract class BaseGUI : MonoBehaviour
+	public abstract partial class BaseGUI : MonoBehaviour
 	{
 		protected Context ctx;
 

@@ -14,7 +14,7 @@ namespace Global
 	/// to a configuration and the current language.
 	/// 
 	/// </summary>
-	public class Context: MonoBehaviour
+	public partial class Context: MonoBehaviour
 	{
 
 		public static string CONFIG_FILEPATH;
