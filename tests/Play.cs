@@ -15,6 +15,9 @@ using Xunit;
 /// </summary>
 static class Play
 {
+	/// <summary>
+	/// Works in a new folder with the shipped files, each setting ("key,value") in place of its key's.
+	/// </summary>
 	public static void Folder(params string[] settings)
 	{
 		string folder = Directory.CreateTempSubdirectory().FullName;
@@ -31,6 +34,9 @@ static class Play
 		File.WriteAllLines("config.csv", config);
 	}
 
+	/// <summary>
+	/// Loads the scene with a new Context, as at the program's start, and runs its first frame.
+	/// </summary>
 	public static void Load(string scene)
 	{
 		typeof(Context).GetField("ctx", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);

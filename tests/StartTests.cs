@@ -70,8 +70,13 @@ public class StartTests
 	{
 		Play.Start("Mainmenu", "global.language,Italian");
 		Assert.EndsWith("RGBA(1.000, 0.920, 0.016, 1.000)", Play.Drawn("itFlag"));
+		Generic.Localizer localizer = GameObject.Find("GameController").GetComponent<Global.Context>().Localizer;
+		object sender = null;
+		localizer.eventHandler += (s, e) => sender = s;
 		Play.Click("frFlag");
-		Assert.Equal(SystemLanguage.French, GameObject.Find("GameController").GetComponent<Global.Context>().Localizer.CurrentLanguage);
+		Assert.Equal(SystemLanguage.French, localizer.CurrentLanguage);
+		Assert.Same(localizer, sender);
+		Assert.DoesNotContain("error:", Play.Output);
 		Assert.EndsWith("RGBA(1.000, 0.920, 0.016, 1.000)", Play.Drawn("frFlag"));
 		Assert.EndsWith("RGBA(1.000, 0.920, 0.016, 0.000)", Play.Drawn("deFlag"));
 		Assert.EndsWith("RGBA(1.000, 0.920, 0.016, 0.000)", Play.Drawn("itFlag"));
