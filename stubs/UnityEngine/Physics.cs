@@ -165,7 +165,10 @@ namespace UnityEngine
 				body.velocity += new Vector3(0, gravity * Time.fixedDeltaTime, 0);
 				body.position += body.velocity * Time.fixedDeltaTime;
 				Collider own = body.collider;
-				foreach (Collider other in colliders.Where(c => own != null && c != own && !c.isTrigger)) {
+				if (own == null) {
+					continue;
+				}
+				foreach (Collider other in colliders.Where(c => c != own && !c.isTrigger)) {
 					Vector3 overlap = Overlap(own, other);
 					int axis = 0;
 					for (int i = 1; i < 3; i++) {
