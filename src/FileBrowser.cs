@@ -91,7 +91,7 @@ public class FileBrowser
         // Get the full name of this directory
         if (GUILayout.Button(currentPath, GUILayout.MaxWidth((_maxWidth * 0.8f) + 3), GUILayout.Width((_maxWidth * 0.8f) + 3)))
         {
-            GotoDirectory(_path);
+            GotoDirectory(_directory.FullName);
         }
     }
 

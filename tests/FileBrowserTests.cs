@@ -21,5 +21,8 @@ public class FileBrowserTests
 		Assert.Equal(4, Engine.Screen().Count);
 		Play.Click("b.txt");
 		Assert.NotNull(Play.Drawn(Path.Combine(folder, "sub", "b.txt")));
+		Play.Click("b.txt");
+		Assert.StartsWith("button (0, 20, 483, 20) \"sub\"", Engine.Screen()[1]);
+		Assert.NotNull(Play.Drawn(Path.Combine(folder, "sub")));
 	}
 }

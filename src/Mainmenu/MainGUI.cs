@@ -106,6 +106,9 @@ namespace Mainmenu
 			
 			// Set current level
 			ctx.GameLogic.currentLevel = "Mainmenu";
+			
+			// Place the options window, which the user may drag from there
+			optionsWindowRect = new Rect(Screen.width/2 - optionsWindowWidth/2, Screen.height - optionsWindowHeight - borderDistance, optionsWindowWidth, optionsWindowHeight);
 		}
 		
 		void OnGUI()
@@ -189,7 +192,7 @@ namespace Mainmenu
 			
 			// Options
 			GUI.skin = menuOptionsWindowSkin;
-			optionsWindowRect = GUI.Window(1, new Rect(Screen.width/2 - optionsWindowWidth/2, Screen.height - optionsWindowHeight - borderDistance, optionsWindowWidth, optionsWindowHeight), optionsWindow, string.Empty);
+			optionsWindowRect = GUI.Window(1, optionsWindowRect, optionsWindow, string.Empty);
 		}
 		
 	    void optionsWindow(int windowID)
