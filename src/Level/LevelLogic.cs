@@ -4,6 +4,7 @@
  * symbol. Catapults and triggers are paired by the digit after a c or @ marker. Update loads the
  * finish scene once both players are home.
  */
+using System.Linq;
 using UnityEngine;
 using Global;
 
@@ -50,20 +51,20 @@ namespace Level
 			files = System.IO.Directory.GetFiles (ctx.GameLogic.levelPath, "*"+ctx.GameLogic.levelFileExtension);
 
 			// Full paths sort by name, so padded 02 precedes 10, but unpadded 10 precedes 2.
-			var files2 = System.Linq.Enumerable.ToArray (System.Linq.Enumerable.OrderBy (files, f => f));
+			string[] sortedFiles = files.OrderBy (f => f).ToArray ();
 		
 			// With 3 files, counter 2 becomes 3 and wraps to 0; counter -2 becomes -1 and wraps to
 			// 2.
 			ctx.GameLogic.currentLevelCounter++;
 
 			if (ctx.GameLogic.currentLevelCounter < 0) {
-				ctx.GameLogic.currentLevelCounter = files2.Length-1;
+				ctx.GameLogic.currentLevelCounter = sortedFiles.Length-1;
 			}
-			if (ctx.GameLogic.currentLevelCounter >= files2.Length) {
+			if (ctx.GameLogic.currentLevelCounter >= sortedFiles.Length) {
 				ctx.GameLogic.currentLevelCounter = 0;
 			}
-			if (files2 != null && files2.Length > 0) { 
-				ctx.GameLogic.currentLevel = files2 [ctx.GameLogic.currentLevelCounter];
+			if (sortedFiles != null && sortedFiles.Length > 0) { 
+				ctx.GameLogic.currentLevel = sortedFiles [ctx.GameLogic.currentLevelCounter];
 
 				string[] lines = System.IO.File.ReadAllLines(ctx.GameLogic.currentLevel);
 				string line;
