@@ -5,8 +5,8 @@ public class TriesGUI : MonoBehaviour
 	public GUISkin gameTimerLabelSkin;
 	private Global.Context ctx;
 	
-	private int timerLabelWidth = 192;
-	private int timerLabelHeigth = 48;
+	private int triesLabelWidth = 192;
+	private int triesLabelHeigth = 48;
 	private int BorderDistance = 16;
 	
 	void Start () 
@@ -28,6 +28,6 @@ public class TriesGUI : MonoBehaviour
 		GUI.skin = gameTimerLabelSkin;
 		
 		// Label in the north-west corner
-		GUI.Label( new Rect(BorderDistance, BorderDistance, timerLabelWidth, timerLabelHeigth), "Tries: " + ctx.GameLogic.tries);
+		GUI.Label( new Rect(BorderDistance, BorderDistance, triesLabelWidth, triesLabelHeigth), "Tries: " + ctx.GameLogic.tries);
 	}
 }
