@@ -99,7 +99,7 @@ public class FileBrowser
     // saves it to _path variable
     private void DrawFiles()
     {
-		GUILayoutOption titleWidth = GUILayout.MaxWidth(_maxWidth * 1f);
+		GUILayoutOption titleWidth = GUILayout.MaxWidth(_maxWidth);
         foreach (var file in _files)
         {
             // Draw only files which muss be visible

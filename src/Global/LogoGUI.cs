@@ -20,8 +20,8 @@ namespace Global
 				Debug.LogError("Please assign all textures on the inspector");
 				return;
 			}
-			GUI.DrawTexture (new Rect (Screen.width/2-currentLogo.width/2, 16, currentLogo.width, currentLogo.height), currentLogo);
-			GUI.DrawTexture (new Rect (Screen.width-ctLogo.width-92, Screen.height-ctLogo.height-16, ctLogo.width, ctLogo.height), ctLogo);
+			GUI.DrawTexture (new Rect (Screen.width/2-currentLogo.width/2, borderDistance, currentLogo.width, currentLogo.height), currentLogo);
+			GUI.DrawTexture (new Rect (Screen.width-ctLogo.width-92, Screen.height-ctLogo.height-borderDistance, ctLogo.width, ctLogo.height), ctLogo);
 		}
 
 		protected override void languageChanged()
